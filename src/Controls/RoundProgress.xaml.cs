@@ -78,7 +78,8 @@ namespace BurningStudioProgress.Controls {
         /// <summary>
         /// Clips the image to a pie slice: from the centre, a line to the start point, then an arc
         /// to the end point. The size is fixed at 150 to match the XAML size instead of
-        /// ActualWidth, so it is right before layout runs.
+        /// ActualWidth, so it is right before layout runs. A full sweep ends where it starts, and
+        /// such an arc is not drawn, so it clips to the whole disc instead.
         /// </summary>
         private void updateClippingRect() {
             double width = 150.0;
@@ -86,18 +87,19 @@ namespace BurningStudioProgress.Controls {
 
             Point mid = new Point(width / 2, height / 2);
             Point startPoint = getStartPoint(mid, height / 2);
+            double sweepDegree = Math.Abs(EndAngleDegree - startAngleDegree) * progress;
 
             var clippingRect = new System.Windows.Media.PathGeometry();
             var pathFigure = new PathFigure();
             pathFigure.StartPoint = mid;
             var lineSegment = new LineSegment(startPoint, true);
             var arcSegment = new ArcSegment(getArcEndPoint(mid, height / 2), new Size(width / 2, height / 2), 0,
-                                            true, SweepDirection.Clockwise, true);
+                                            sweepDegree > 180.0, SweepDirection.Clockwise, true);
             pathFigure.Segments.Add(lineSegment);
             pathFigure.Segments.Add(arcSegment);
             clippingRect.Figures.Add(pathFigure);
 
-            image.Clip = clippingRect;
+            image.Clip = sweepDegree < 360.0 ? (Geometry)clippingRect : new EllipseGeometry(mid, width / 2, height / 2);
         }
 
         public ImageSource ProgressImage {
