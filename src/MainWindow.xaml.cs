@@ -40,7 +40,7 @@ namespace BurningStudioProgress {
         }
 
         private double getDpiScalingFactor() {
-            return DpiX / 96.0;
+            return DpiX;
         }
 
         /// <summary>
