@@ -44,8 +44,9 @@ namespace BurningStudioProgress {
         }
 
         /// <summary>
-        /// Falls back to 20,20 times the scale factor when the stored point lies on no current
-        /// screen or reading the registry fails.
+        /// The stored point is in device-independent units. It is scaled to pixels for the screen
+        /// test and set back in device-independent units. Falls back to 20,20 when the stored
+        /// point lies on no current screen or reading the registry fails.
         /// </summary>
         private void loadWindowState() {
             Boolean isOnScreen       = false;
@@ -72,8 +73,8 @@ namespace BurningStudioProgress {
                 leftValue = (Int32)(20.0 * dpiScalingFactor);
             }
 
-            this.Top = topValue;
-            this.Left = leftValue;
+            this.Top = topValue / dpiScalingFactor;
+            this.Left = leftValue / dpiScalingFactor;
         }
 
         private void saveWindowState() {
