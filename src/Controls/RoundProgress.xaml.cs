@@ -60,18 +60,18 @@ namespace BurningStudioProgress.Controls {
         }
 
         /// <summary>
-        /// Callers pass half the control height as diameter.
+        /// Callers pass half the control height as radius.
         /// </summary>
-        private Point getStartPoint(Point midPoint, double diameter) {
-            var rotatedVector = rotateVector(new Vector(diameter, 0), StartAngleDegree * Math.PI / 180.0);
+        private Point getStartPoint(Point midPoint, double radius) {
+            var rotatedVector = rotateVector(new Vector(radius, 0), StartAngleDegree * Math.PI / 180.0);
             return new Point(midPoint.X + rotatedVector.X, midPoint.Y - rotatedVector.Y);
         }
 
-        private Point getArcEndPoint(Point midPoint, double diameter) {
+        private Point getArcEndPoint(Point midPoint, double radius) {
             // The angle is interpolated linearly. Start 90, end -270 and progress 0.25 give 0
             // degrees, the 3 o'clock point.
             double angle = (startAngleDegree + (EndAngleDegree - startAngleDegree) * progress) * Math.PI / 180.0;
-            Vector rotatedVector = rotateVector(new Vector(diameter, 0), angle);
+            Vector rotatedVector = rotateVector(new Vector(radius, 0), angle);
             return new Point(midPoint.X + rotatedVector.X, midPoint.Y - rotatedVector.Y);
         }
 
