@@ -57,8 +57,8 @@ namespace BurningStudioProgress {
             try {
                 IValueStore regStore = new BurningStudioProgress.classes.RegistyValueStore(BurningStudioProgress.classes.AppInfo.Instance.RegistryKey);
 
-                topValue  = (Int32)((Double)regStore.ReadInt("x", 20) * dpiScalingFactor);
-                leftValue = (Int32)((Double)regStore.ReadInt("y", 20) * dpiScalingFactor);
+                topValue  = (Int32)(regStore.ReadInt("x", 20) * dpiScalingFactor);
+                leftValue = (Int32)(regStore.ReadInt("y", 20) * dpiScalingFactor);
 
                 System.Windows.Forms.Screen[] screens = System.Windows.Forms.Screen.AllScreens;
                 // Screen bounds are in pixels, which is why the stored values are scaled before
@@ -128,8 +128,7 @@ namespace BurningStudioProgress {
                     case Constants.WM_USER_PROGRESS_TYPE: {
                             // Values other than 1 and 2 still pass the cast, and Disc ignores
                             // them.
-                            Constants.ProgressType type = (Constants.ProgressType)lParam.ToInt32();
-                            disc.ProgressType = type;
+                            disc.ProgressType = (Constants.ProgressType)lParam.ToInt32();
                             return IntPtr.Zero;
                         }
                     default: {

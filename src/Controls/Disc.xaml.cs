@@ -28,7 +28,7 @@ namespace BurningStudioProgress.controls {
                 if (textEmpty) {
                     progressText.BeginStoryboard((System.Windows.Media.Animation.Storyboard)Resources["progressTextFadeIn"]);
                 }
-                roundProgress.Progress = ((Double)value) / 100.0;
+                roundProgress.Progress = value / 100.0;
             }
         }
 
