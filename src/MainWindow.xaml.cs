@@ -11,7 +11,7 @@ namespace BurningStudioProgress {
     /// <summary>
     /// Interaction logic for MainWindow.xaml
     /// </summary>
-    public partial class MainWindow : BurningStudioProgress.classes.ChromelessWindow {
+    public partial class MainWindow : ChromelessWindow {
         
         /// <summary>
         /// Init runs after InitializeComponent and before the window is shown. The stored position
@@ -55,7 +55,7 @@ namespace BurningStudioProgress {
             double  dpiScalingFactor = getDpiScalingFactor();
 
             try {
-                IValueStore regStore = new BurningStudioProgress.classes.RegistyValueStore(BurningStudioProgress.classes.AppInfo.Instance.RegistryKey);
+                IValueStore regStore = new RegistyValueStore(AppInfo.Instance.RegistryKey);
 
                 topValue  = (Int32)(regStore.ReadInt("x", 20) * dpiScalingFactor);
                 leftValue = (Int32)(regStore.ReadInt("y", 20) * dpiScalingFactor);
