@@ -40,7 +40,7 @@ namespace BurningStudioProgress {
         }
 
         private double getDpiScalingFactor() {
-            return DpiX;
+            return DpiScaleX;
         }
 
         /// <summary>

@@ -36,14 +36,14 @@ namespace BurningStudioProgress.classes {
        
         public  Boolean m_Maximized;
 
-        private double m_dpiX;
-        private double m_dpiY;
+        private double m_dpiScaleX;
+        private double m_dpiScaleY;
 
         public ChromelessWindow() {
             // Scale factor relative to 96 DPI, so 144 gives 1.5. The same factor is used for both
             // axes.
-            m_dpiX = Peru.SystemInformation.GetMontiorDPI(0) / 96.0;
-            m_dpiY = m_dpiX;
+            m_dpiScaleX = Peru.SystemInformation.GetMontiorDPI(0) / 96.0;
+            m_dpiScaleY = m_dpiScaleX;
 
             Moveable = true;
 
@@ -95,8 +95,8 @@ namespace BurningStudioProgress.classes {
                 m_startWindowPosition = this.PointToScreen(new Point(0, 0));
                 // Width and Height are device-independent units. Multiplying them by the scale
                 // factor puts them in the same screen pixels that PointToScreen returns.
-                m_startWidth = Width * m_dpiX;
-                m_startHeight = Height * m_dpiY;
+                m_startWidth = Width * m_dpiScaleX;
+                m_startHeight = Height * m_dpiScaleY;
 
             }
         }
@@ -210,24 +210,24 @@ namespace BurningStudioProgress.classes {
 
             switch (pos) {
                 case CursorResizePosition.Right: {
-                        Width = Math.Max(MinWidth * m_dpiX, m_startWidth + mouseDelta.X) / m_dpiX;
+                        Width = Math.Max(MinWidth * m_dpiScaleX, m_startWidth + mouseDelta.X) / m_dpiScaleX;
                         break;
                     }
                 case CursorResizePosition.Bottom: {
-                        Height = Math.Max(MinHeight * m_dpiY, m_startHeight + mouseDelta.Y) / m_dpiY;
+                        Height = Math.Max(MinHeight * m_dpiScaleY, m_startHeight + mouseDelta.Y) / m_dpiScaleY;
                         break;
                     }
                 case CursorResizePosition.Top: {
-                        if (MinHeight * m_dpiY < m_startHeight - mouseDelta.Y) {
-                            Top = startWindowPosition.Y / m_dpiX;
-                            Height = (m_startHeight - mouseDelta.Y) / m_dpiY;
+                        if (MinHeight * m_dpiScaleY < m_startHeight - mouseDelta.Y) {
+                            Top = startWindowPosition.Y / m_dpiScaleX;
+                            Height = (m_startHeight - mouseDelta.Y) / m_dpiScaleY;
                         }
                         break;
                     }
                 case CursorResizePosition.Left: {
-                        if (MinWidth * m_dpiX < m_startWidth - mouseDelta.X) {
-                            Left = startWindowPosition.X / m_dpiX;
-                            Width = (m_startWidth - mouseDelta.X) / m_dpiY;
+                        if (MinWidth * m_dpiScaleX < m_startWidth - mouseDelta.X) {
+                            Left = startWindowPosition.X / m_dpiScaleX;
+                            Width = (m_startWidth - mouseDelta.X) / m_dpiScaleY;
                         }
                         break;
                     }
@@ -267,8 +267,8 @@ namespace BurningStudioProgress.classes {
             var mouseLocation = this.PointToScreen(e.GetPosition(this));
             var delta = Point.Subtract(mouseLocation, m_mouseDownPoint);
             var windowPosition = Point.Add(m_startWindowPosition, delta);
-            Left = windowPosition.X / m_dpiX;
-            Top = windowPosition.Y / m_dpiY;
+            Left = windowPosition.X / m_dpiScaleX;
+            Top = windowPosition.Y / m_dpiScaleY;
         }
 
         public bool Minimized {
@@ -288,6 +288,6 @@ namespace BurningStudioProgress.classes {
             }
         }
 
-        public double DpiX { get { return m_dpiX; } }
+        public double DpiScaleX { get { return m_dpiScaleX; } }
     }
 }
